@@ -55,9 +55,7 @@ public class osnova : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if (TimeLeft > 0) {
-			TimeLeft -= Time.deltaTime;
-		}
+		TimeLeft -= Time.deltaTime;
 		if (TimeLeft < 0) {
 			TimeLeft = 0;
 		}
