@@ -63,10 +63,6 @@ namespace UnityEngine {
 		public static bool operator != (Vector2 a, Vector2 b) {
 			return !(a == b);
 		}
-
-		public override string ToString () {
-			return string.Format (CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
-		}
 	}
 
 	// A plain value: nothing here turns by it.
