@@ -145,6 +145,10 @@ public class Igra : IDisposable {
 		osnova State = Kamera (false);
 		random r = State.gameObject.GetComponent<random> ();
 		int[] f = r.spawnFlags;
+		// The first layout lies low, by the bottom piece: what lands on it or right of it is
+		// shifted aside at its own height. This seed lands obstacles on each piece.
+		UnityEngine.Random.InitState (10);
+		r.spreadY = 2;
 		Host.Frame ();
 		Assert.Equal (f [0], Ile ("0(Clone)"));
 		Assert.Equal (f [8] + f [13], Ile ("8(Clone)"));
@@ -152,13 +156,21 @@ public class Igra : IDisposable {
 		Assert.Equal (new[] { 1, 1, 0 }, new[] { Ile ("10(Clone)"), Ile ("11(Clone)"), Ile ("12(Clone)") });
 		foreach (GameObject go in Host.objects) {
 			if (go.name.EndsWith ("(Clone)") && go.name != "10(Clone)" && go.name != "11(Clone)") {
-				Assert.InRange (go.transform.position.x, -8.62f, 7.38f);
-				Assert.InRange (go.transform.position.y, -3f, 4f);
+				Assert.InRange (go.transform.position.y, -3f, -1f);
+				Assert.True (go.transform.position.x <= r.lowerX - 1 || Math.Abs (go.transform.position.x - r.lowerX - 1.7f) < 0.01f);
 			}
 		}
+		// The next lies high, by the two top pieces: it is shifted left of them.
 		State.Level = 2;
+		r.spawnBaseY = 4.1f;
 		int osem = Ile ("8(Clone)");
 		r.Ukos ();
+		foreach (GameObject go in Host.objects) {
+			if (go.name.EndsWith ("(Clone)") && go.name != "11(Clone)" && go.transform.position.y > 4) {
+				Assert.True (go.transform.position.x <= r.extraX);
+				Assert.True (go.transform.position.x <= r.pos || Math.Abs (go.transform.position.x - r.extraX + 3) < 0.01f);
+			}
+		}
 		Assert.Equal (osem + f [8] + f [13] + 1, Ile ("8(Clone)"));
 		Assert.Equal (new[] { 3, f [14], f [15] }, new[] { Ile ("11(Clone)"), Ile ("12(Clone)"), Ile ("13(Clone)") });
 		Assert.Equal (new[] { 2, 2, 2, 2, 0 }, State.dosti2 [0..5]);

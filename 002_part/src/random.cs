@@ -158,11 +158,13 @@ public osnova State;
 					float cel = pos+1.7f;
 					Vector3 camPosition = obliza[i].transform.position;
      				camPosition.Set (cel , massa[i].y, 0);
+					obliza[i].transform.position = camPosition;
 				}
 				if(pos<massa[i].x&pos<massa[i].x+2.8f&massa[i].y>4){
 					float cel = pos-3f;
 					Vector3 camPosition = obliza[i].transform.position;
      				camPosition.Set (cel , massa[i].y, 0);
+					obliza[i].transform.position = camPosition;
 				}
 				}
 			
@@ -171,12 +173,13 @@ public osnova State;
 			if(obliza[i]!=null){
 				if(massa[i].x>lowerX-1f&massa[i].x<lowerX+1.6f&massa[i].y<0){
 					float cel = lowerX+1.7f;
-					obliza[i].transform.position= new Vector3();
+					obliza[i].transform.position= new Vector3(cel , massa[i].y, 0);
 				}
 				if(lowerX<massa[i].x&lowerX<massa[i].x+3.8f&massa[i].y<0){
 					float cel = lowerX-3f;
 					Vector3 camPosition = obliza[i].transform.position;
      				camPosition.Set (cel , massa[i].y, 0);
+					obliza[i].transform.position = camPosition;
 				}
 				}
 			
@@ -189,10 +192,11 @@ public osnova State;
 					float cel = extraX + 1.7f;
 					Vector3 camPosition = obliza [i].transform.position;
 					camPosition.Set (cel, massa [i].y, 0);
+					obliza [i].transform.position = camPosition;
 				}
 				if (extraX < massa [i].x & extraX < massa [i].x + 2.8f & massa [i].y > 4) {
 					float cel = extraX - 3f;
-					obliza [i].transform.position.Set (cel, massa [i].y, 0);
+					obliza [i].transform.position = new Vector3 (cel, massa [i].y, 0);
 				}
 			}
 
