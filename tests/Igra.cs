@@ -256,6 +256,14 @@ public class Igra : IDisposable {
 		Assert.Equal ("3", State.zver [1]);
 		Assert.Equal (0, State.inter);
 		Assert.Equal (new[] { 2, 2, 0 }, State.dosti2 [7..10]);
+		// A replay with fewer stars shows them, but keeps and saves the best.
+		Host.Clear ();
+		State = Plus (1, "3");
+		a = Shar (0, 0);
+		Host.Frame ();
+		a.OnCollisionEnter2D (new Collision2D (Ob ("Vedro")));
+		Assert.False (State.PlusStars [2].activeSelf);
+		Assert.Equal ("3", File.ReadAllLines ("sava") [12]);
 	}
 
 	[Fact]

@@ -44,69 +44,73 @@ public class ruslo : MonoBehaviour {
 					sharik[1].GetComponent<sharikus>().prosh=true;
 				}
 			}
-				// With three or four balls, the radius is 0.1 and prosh is set but not checked, so
-				// a ball inside the radius adds 10 every frame.
+				// With three to five balls, the radius is 0.1.
 				if(sharik.Length==3){
 					dist[0] = Vector3.Distance(gameObject.transform.position,sharik[0].transform.position);
-				if(dist[0]<0.1f){
+				if(dist[0]<0.1f&!sharik[0].GetComponent<sharikus>().prosh){
 					State.Score += 10;
 					sharik[0].GetComponent<sharikus>().prosh=true;
 				}
 				dist[1] = Vector3.Distance(gameObject.transform.position,sharik[1].transform.position);
-				if(dist[1]<0.1f){
+				if(dist[1]<0.1f&!sharik[1].GetComponent<sharikus>().prosh){
 					State.Score += 10;
 					sharik[1].GetComponent<sharikus>().prosh=true;
 				}
 				dist[2] = Vector3.Distance(gameObject.transform.position,sharik[2].transform.position);
-				if(dist[2]<0.1f){
+				if(dist[2]<0.1f&!sharik[2].GetComponent<sharikus>().prosh){
 					State.Score += 10;
 					sharik[2].GetComponent<sharikus>().prosh=true;
 				}
 			}
 				if(sharik.Length==4){
 					dist[0] = Vector3.Distance(gameObject.transform.position,sharik[0].transform.position);
-				if(dist[0]<0.1f){
+				if(dist[0]<0.1f&!sharik[0].GetComponent<sharikus>().prosh){
 					State.Score += 10;
 					sharik[0].GetComponent<sharikus>().prosh=true;
 				}
 				dist[1] = Vector3.Distance(gameObject.transform.position,sharik[1].transform.position);
-				if(dist[1]<0.1f){
+				if(dist[1]<0.1f&!sharik[1].GetComponent<sharikus>().prosh){
 					State.Score += 10;
 					sharik[1].GetComponent<sharikus>().prosh=true;
 				}
 				dist[2] = Vector3.Distance(gameObject.transform.position,sharik[2].transform.position);
-				if(dist[2]<0.1f){
+				if(dist[2]<0.1f&!sharik[2].GetComponent<sharikus>().prosh){
 					State.Score += 10;
 					sharik[2].GetComponent<sharikus>().prosh=true;
 				}
 				dist[3] = Vector3.Distance(gameObject.transform.position,sharik[3].transform.position);
-				if(dist[3]<0.1f){
+				if(dist[3]<0.1f&!sharik[3].GetComponent<sharikus>().prosh){
 					State.Score += 10;
 					sharik[3].GetComponent<sharikus>().prosh=true;
 				}
 			}
-				// With five balls, nothing is marked, and more than five balls are never scored.
-				// dist needs at least as many entries as there are balls.
+				// More than five balls are never scored. dist needs at least as many entries as
+				// there are balls.
 				if(sharik.Length==5){
 					dist[0] = Vector3.Distance(gameObject.transform.position,sharik[0].transform.position);
-				if(dist[0]<0.1f){
+				if(dist[0]<0.1f&!sharik[0].GetComponent<sharikus>().prosh){
 					State.Score += 10;
+					sharik[0].GetComponent<sharikus>().prosh=true;
 				}
 				dist[1] = Vector3.Distance(gameObject.transform.position,sharik[1].transform.position);
-				if(dist[1]<0.1f){
+				if(dist[1]<0.1f&!sharik[1].GetComponent<sharikus>().prosh){
 					State.Score += 10;
+					sharik[1].GetComponent<sharikus>().prosh=true;
 				}
 				dist[2] = Vector3.Distance(gameObject.transform.position,sharik[2].transform.position);
-				if(dist[2]<0.1f){
+				if(dist[2]<0.1f&!sharik[2].GetComponent<sharikus>().prosh){
 					State.Score += 10;
+					sharik[2].GetComponent<sharikus>().prosh=true;
 				}
 				dist[3] = Vector3.Distance(gameObject.transform.position,sharik[3].transform.position);
-				if(dist[3]<0.1f){
+				if(dist[3]<0.1f&!sharik[3].GetComponent<sharikus>().prosh){
 					State.Score += 10;
+					sharik[3].GetComponent<sharikus>().prosh=true;
 				}
 				dist[4] = Vector3.Distance(gameObject.transform.position,sharik[4].transform.position);
-				if(dist[4]<0.1f){
+				if(dist[4]<0.1f&!sharik[4].GetComponent<sharikus>().prosh){
 					State.Score += 10;
+					sharik[4].GetComponent<sharikus>().prosh=true;
 				}
 			}
 		}
