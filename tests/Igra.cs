@@ -191,6 +191,10 @@ public class Igra : IDisposable {
 		Assert.Equal (10, State.Score);
 		Assert.True (blizko.prosh);
 		Assert.False (daleko.prosh);
+		// With a third ball the radius is 0.1, and a ball resting in it still scores once.
+		Shar (0, 0.05f);
+		Host.Frames (10);
+		Assert.Equal (20, State.Score);
 	}
 
 	[Fact]

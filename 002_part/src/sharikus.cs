@@ -167,21 +167,21 @@ public class sharikus : MonoBehaviour {
 						}
 						if (q> 0.2f){
 							State.PlusStars[0].SetActive(true);
-							State.zver[State.levelInt]="1";
+							if (string.CompareOrdinal (State.zver[State.levelInt], "1") < 0) {State.zver[State.levelInt]="1";}
 						}else{
 							State.PlusStars[0].SetActive(false);
 							
 						}
 						if (q> 0.6f){
 							State.PlusStars[1].SetActive(true);
-							State.zver[State.levelInt]="2";
+							if (string.CompareOrdinal (State.zver[State.levelInt], "2") < 0) {State.zver[State.levelInt]="2";}
 						}else{
 							State.PlusStars[1].SetActive(false);
 							
 						}
 						if (q> 0.9f){
 							State.PlusStars[2].SetActive(true);
-							State.zver[State.levelInt]="3";
+							if (string.CompareOrdinal (State.zver[State.levelInt], "3") < 0) {State.zver[State.levelInt]="3";}
 						}else{
 							State.PlusStars[2].SetActive(false);
 							
