@@ -15,6 +15,7 @@ public class sharikus : MonoBehaviour {
 	private bool portal;
 	private bool vit;
 	private float p;
+	private float pp;
 
 	// Use this for initialization
 	void Start () {
@@ -77,14 +78,14 @@ public class sharikus : MonoBehaviour {
 				p = 0.2f;
 
 			}
-			// The portal flag blocks teleport loops. p keeps the flag on for 1 s after a jump.
+			// The portal flag blocks teleport loops. pp keeps the flag on for 1 s after a jump.
 			if (thi.gameObject.name== "Portal"& portal == false) {
 				GameObject[] portals = GameObject.FindGameObjectsWithTag("Portal");
 			
 				int y= Random.Range(0,portals.Length);
 				if(portals[y].transform==thi.transform){
-					if (y>0 && y<portals.Length){
-						int x= Random.Range(0,1);
+					if (y>0 && y<portals.Length-1){
+						int x= Random.Range(0,2);
 						if (x==0){
 							y--;
 						}
@@ -102,7 +103,7 @@ public class sharikus : MonoBehaviour {
 				// The ball comes out 0.5 units below the chosen portal.
 				this.transform.position = portals [y].transform.position - new Vector3 (0, 0.5f, 0);
 				portal = true;	
-				p = 1f;
+				pp = 1f;
 
 			}
 		
@@ -137,25 +138,25 @@ public class sharikus : MonoBehaviour {
 							State.dosti2 [9] ++;
 							State.dosti2 [7] += w;
 						}
-						if(State.zver[State.levelInt]=="1"&State.dosti2[7]<60){
+						if(State.zver[State.levelInt]=="1"&State.dosti2[7]<60&w>1){
 							State.dosti2 [7] +=w-1;
 						}
-						if(State.zver[State.levelInt]=="2"&State.dosti2[7]<60){
+						if(State.zver[State.levelInt]=="2"&State.dosti2[7]<60&w>2){
 							State.dosti2 [7] +=w-2;
 						}
-						if(State.zver[State.levelInt]=="3"&State.dosti2[7]<60){
+						if(State.zver[State.levelInt]=="3"&State.dosti2[7]<60&w>3){
 							State.dosti2 [7] +=w-3;
 						}
 						if((State.zver[State.levelInt]==null&State.dosti2[8]<80)||(State.zver[State.levelInt]==""&State.dosti2[8]<80)){
 							State.dosti2 [8] +=w;
 						}
-						if(State.zver[State.levelInt]=="1"&State.dosti2[8]<80){
+						if(State.zver[State.levelInt]=="1"&State.dosti2[8]<80&w>1){
 							State.dosti2 [8] +=w-1;
 						}
-						if(State.zver[State.levelInt]=="2"&State.dosti2[8]<80){
+						if(State.zver[State.levelInt]=="2"&State.dosti2[8]<80&w>2){
 							State.dosti2 [8] +=w-2;
 						}
-						if(State.zver[State.levelInt]=="3"&State.dosti2[8]<80){
+						if(State.zver[State.levelInt]=="3"&State.dosti2[8]<80&w>3){
 							State.dosti2 [8] +=w-3;
 						}
 						if(w>0){
@@ -238,8 +239,8 @@ public class sharikus : MonoBehaviour {
 			vit = false;
 			gameObject.GetComponent<ConstantForce2D>().enabled= false;
 		}
-		if( portal == true&p > 0){
-			p-= Time.deltaTime;
+		if( portal == true&pp > 0){
+			pp-= Time.deltaTime;
 		}else{
 			portal = false;
 		}

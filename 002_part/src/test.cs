@@ -83,6 +83,7 @@ public class test : MonoBehaviour {
 			}
 			else{
 			ble=false;
+			break;
 			}
 			
 		}
