@@ -155,16 +155,10 @@ public osnova State;
 		for(int i =0;i<spawnFlags.Length+1;i++){
 			if(obliza[i]!=null){
 				if(massa[i].x>pos&massa[i].x<pos+1.6f&massa[i].y>4){
-					float cel = pos+1.7f;
-					Vector3 camPosition = obliza[i].transform.position;
-     				camPosition.Set (cel , massa[i].y, 0);
-					obliza[i].transform.position = camPosition;
+					obliza[i].transform.position = new Vector3 (pos+1.7f, massa[i].y, 0);
 				}
 				if(pos<massa[i].x&pos<massa[i].x+2.8f&massa[i].y>4){
-					float cel = pos-3f;
-					Vector3 camPosition = obliza[i].transform.position;
-     				camPosition.Set (cel , massa[i].y, 0);
-					obliza[i].transform.position = camPosition;
+					obliza[i].transform.position = new Vector3 (pos-3f, massa[i].y, 0);
 				}
 				}
 			
@@ -172,14 +166,10 @@ public osnova State;
 		for(int i =0;i<spawnFlags.Length+1;i++){
 			if(obliza[i]!=null){
 				if(massa[i].x>lowerX-1f&massa[i].x<lowerX+1.6f&massa[i].y<0){
-					float cel = lowerX+1.7f;
-					obliza[i].transform.position= new Vector3(cel , massa[i].y, 0);
+					obliza[i].transform.position= new Vector3(lowerX+1.7f, massa[i].y, 0);
 				}
 				if(lowerX<massa[i].x&lowerX<massa[i].x+3.8f&massa[i].y<0){
-					float cel = lowerX-3f;
-					Vector3 camPosition = obliza[i].transform.position;
-     				camPosition.Set (cel , massa[i].y, 0);
-					obliza[i].transform.position = camPosition;
+					obliza[i].transform.position = new Vector3 (lowerX-3f, massa[i].y, 0);
 				}
 				}
 			
@@ -189,14 +179,10 @@ public osnova State;
 		for (int i = 0; i < spawnFlags.Length+1; i++) {
 			if (obliza [i] != null) {
 				if (massa [i].x > extraX & massa [i].x < extraX + 1.6f & massa [i].y > 4) {
-					float cel = extraX + 1.7f;
-					Vector3 camPosition = obliza [i].transform.position;
-					camPosition.Set (cel, massa [i].y, 0);
-					obliza [i].transform.position = camPosition;
+					obliza [i].transform.position = new Vector3 (extraX + 1.7f, massa [i].y, 0);
 				}
 				if (extraX < massa [i].x & extraX < massa [i].x + 2.8f & massa [i].y > 4) {
-					float cel = extraX - 3f;
-					obliza [i].transform.position = new Vector3 (cel, massa [i].y, 0);
+					obliza [i].transform.position = new Vector3 (extraX - 3f, massa [i].y, 0);
 				}
 			}
 
