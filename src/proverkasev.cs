@@ -9,8 +9,8 @@ public class proverkasev : MonoBehaviour {
 	public string[] names= new string[3000];
 	// Use this for initialization
 	void Start () {
-		for(int wer =0;wer<3000;wer++){
-			names[wer]="56895-Tester";
+		for(int i =0;i<names.Length;i++){
+			names[i]="56895-Tester";
 		}
 		System.IO.File.WriteAllLines("file",names);
 	}

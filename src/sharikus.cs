@@ -27,11 +27,11 @@ public class sharikus : MonoBehaviour {
 	}
 	
 
-	public void OnCollisionEnter2D(Collision2D thi) {
+	public void OnCollisionEnter2D(Collision2D collision) {
 		if(! State.plus){
 			// Hazards are matched by object name, so renaming the prefab or scene object breaks
 			// detection.
-			if(thi.gameObject.name== "9(Clone)"|thi.gameObject.name== "9"|thi.gameObject.name== "laser")
+			if(collision.gameObject.name== "9(Clone)"|collision.gameObject.name== "9"|collision.gameObject.name== "laser")
 			{
 				Instantiate(effect, gameObject.transform.position, gameObject.transform.rotation);
 				State.Score-=15;
@@ -44,7 +44,7 @@ public class sharikus : MonoBehaviour {
 
 			}
 		
-			if (thi.gameObject.name== "Vedro") {
+			if (collision.gameObject.name== "Vedro") {
 		
 				prosh=true;
 				State.Score += 10;
@@ -57,7 +57,7 @@ public class sharikus : MonoBehaviour {
 				State.ArrowsPerShot--;
 				Destroy (gameObject);
 			}} else {
-			if(thi.gameObject.name== "9(Clone)"|thi.gameObject.name== "9"|thi.gameObject.name== "laser")
+			if(collision.gameObject.name== "9(Clone)"|collision.gameObject.name== "9"|collision.gameObject.name== "laser")
 			{
 				Instantiate(effect, gameObject.transform.position, gameObject.transform.rotation);
 				State.trer = Time.time;
@@ -71,19 +71,19 @@ public class sharikus : MonoBehaviour {
 		
 			// The vit flag makes a booster act once. p gives 0.2 s of constant force, and Update
 			// turns it off when p runs out.
-			if (thi.gameObject.name== "vuitalkivatel"& vit == false) {
-				thi.gameObject.GetComponent<Animator> ().Play (0);
+			if (collision.gameObject.name== "vuitalkivatel"& vit == false) {
+				collision.gameObject.GetComponent<Animator> ().Play (0);
 				gameObject.GetComponent<ConstantForce2D>().enabled= true;
 				vit = true;
 				p = 0.2f;
 
 			}
 			// The portal flag blocks teleport loops. pp keeps the flag on for 1 s after a jump.
-			if (thi.gameObject.name== "Portal"& portal == false) {
+			if (collision.gameObject.name== "Portal"& portal == false) {
 				GameObject[] portals = GameObject.FindGameObjectsWithTag("Portal");
 			
 				int y= Random.Range(0,portals.Length);
-				if(portals[y].transform==thi.transform){
+				if(portals[y].transform==collision.transform){
 					if (y>0 && y<portals.Length-1){
 						int x= Random.Range(0,2);
 						if (x==0){
@@ -107,7 +107,7 @@ public class sharikus : MonoBehaviour {
 
 			}
 		
-			if (thi.gameObject.name== "Vedro") {
+			if (collision.gameObject.name== "Vedro") {
 
 				if( State.shart == 1){
 					if (State.zver[State.levelInt]==null||State.zver[State.levelInt]==""){

@@ -6,12 +6,12 @@ using UnityEngine;
 public class strelVert : MonoBehaviour {
 
 	public float limit, sped;
-	private Vector3 awq;
+	private Vector3 startPosition;
 	public float inter;
 bool b;
 	// Use this for initialization
 	void Start () {
-		awq = transform.position;
+		startPosition = transform.position;
 	}
 	
 	// Update is called once per frame

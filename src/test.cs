@@ -16,7 +16,7 @@ public class test : MonoBehaviour {
 	public Vector2[] poscol;
 	public Vector2[] points;
 	public osnova State;
-	private bool ble ;
+	private bool flat ;
 
 	// Use this for initialization
 	void Start () {
@@ -79,15 +79,15 @@ public class test : MonoBehaviour {
 	void Zah( ){
 		for (int i = 0; i < col.points.Length; i++) {
 			if(col.points[i].y==col.points[0].y){
-				ble=true;
+				flat=true;
 			}
 			else{
-			ble=false;
+			flat=false;
 			break;
 			}
 			
 		}
-		if(ble){
+		if(flat){
 			Destroy(gameObject);
 		}
 	}
